@@ -32,6 +32,7 @@ namespace AddUpdateScript
         /// </summary>
         static void Main(string[] args)
         {
+            if (args.Length > 0) CONNECTION_STRING = args[0];
             try
             {
                LogProvider.SetConsoleAppender("WARN");

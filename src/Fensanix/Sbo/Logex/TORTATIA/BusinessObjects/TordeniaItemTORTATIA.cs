@@ -5,6 +5,7 @@ using SAPbobsCOM;
 using Fensanix.Sbo.Logex.Data.BusinessObjects;
 using Fensanix.Foundation.Data.Sbo.BusinessObjects.Convertors;
 using Fensanix.Foundation.Data.Sbo.BusinessObjects.Definitions;
+using Tables = Fensanix.Sbo.Logex.TORTATIA.BusinessObjects.Definitions.Tables;
 
 namespace Fensanix.Sbo.Logex.TORTATIA.BusinessObjects
 {

@@ -1,0 +1,6 @@
+namespace Fensanix.Foundation.Diagnostics
+{
+    public interface ILog : log4net.ILog
+    {
+    }
+}
