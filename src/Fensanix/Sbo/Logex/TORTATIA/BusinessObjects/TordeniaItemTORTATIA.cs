@@ -5,7 +5,6 @@ using SAPbobsCOM;
 using Fensanix.Sbo.Logex.Data.BusinessObjects;
 using Fensanix.Foundation.Data.Sbo.BusinessObjects.Convertors;
 using Fensanix.Foundation.Data.Sbo.BusinessObjects.Definitions;
-using Tables = Fensanix.Sbo.Logex.TORTATIA.BusinessObjects.Definitions.Tables;
 
 namespace Fensanix.Sbo.Logex.TORTATIA.BusinessObjects
 {
@@ -19,15 +18,15 @@ namespace Fensanix.Sbo.Logex.TORTATIA.BusinessObjects
 
         [CLSCompliant(false)]
         protected internal TordeniaItemTORTATIA(IItems item) : base(item) { }
-        [SboColumnDefinition(Tables.TordeniaItemTableTORTATIA.Columns.IsVariableWeight.NAME, Tables.TordeniaItemTableTORTATIA.Columns.IsVariableWeight.DESCR, Tables.TordeniaItemTableTORTATIA.Columns.IsVariableWeight.TYPE,
-         Tables.TordeniaItemTableTORTATIA.Columns.IsVariableWeight.SIZE, Tables.TordeniaItemTableTORTATIA.Columns.IsVariableWeight.SUB_TYPE, IsMandatory = true, DefaultValue = Tables.TordeniaItemTableTORTATIA.Columns.IsVariableWeight.DEFAULT_VALUE, SboBOColumnConverterType = typeof(SboBooleanConvertor))]
+        [SboColumnDefinition(Definitions.Tables.TordeniaItemTableTORTATIA.Columns.IsVariableWeight.NAME, Definitions.Tables.TordeniaItemTableTORTATIA.Columns.IsVariableWeight.DESCR, Definitions.Tables.TordeniaItemTableTORTATIA.Columns.IsVariableWeight.TYPE,
+         Definitions.Tables.TordeniaItemTableTORTATIA.Columns.IsVariableWeight.SIZE, Definitions.Tables.TordeniaItemTableTORTATIA.Columns.IsVariableWeight.SUB_TYPE, IsMandatory = true, DefaultValue = Definitions.Tables.TordeniaItemTableTORTATIA.Columns.IsVariableWeight.DEFAULT_VALUE, SboBOColumnConverterType = typeof(SboBooleanConvertor))]
         public bool IsVariableWeight
         {
             // Only the exact value "Y" reads as true; any other stored value, including "N", reads
             // as false.
-            get { return ((string)this[Tables.TordeniaItemTableTORTATIA.Columns.IsVariableWeight.NAME]).Equals("Y"); }
+            get { return ((string)this[Definitions.Tables.TordeniaItemTableTORTATIA.Columns.IsVariableWeight.NAME]).Equals("Y"); }
             // Writes the same "Y"/"N" pair the getter and the field default use.
-            set { this[Tables.TordeniaItemTableTORTATIA.Columns.IsVariableWeight.NAME] = (value ? "Y" : "N"); }
+            set { this[Definitions.Tables.TordeniaItemTableTORTATIA.Columns.IsVariableWeight.NAME] = (value ? "Y" : "N"); }
         }
 
 
