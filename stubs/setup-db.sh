@@ -3,6 +3,7 @@
 set -e
 cd "$(dirname "$0")/.."
 [ -d /usr/lib/postgresql ] || (apt-get update && apt-get install -y postgresql)
+service postgresql status >/dev/null || rm -f /var/run/postgresql/.s.*
 service postgresql start
 su postgres -c psql <<SQL
 DROP DATABASE IF EXISTS "SBODemo_US" WITH (FORCE);
